@@ -4,15 +4,14 @@ using Ninject;
 using Ninject.Modules;
 using Plugin.App.DependencyInjection.Controllers;
 
-var first = new M("first");
-var controller = new NinjectController(first);
-Console.WriteLine(controller.Kernel.Get<string>());
+var controller = new NinjectController(new M("first"));
+void Show() => Console.WriteLine(controller.Kernel.Get<string>());
+Show();
 controller.SetModule(new M("other"));
-Console.WriteLine(controller.Kernel.Get<string>());
+Show();
 controller.ResetModule();
-Console.WriteLine(controller.Kernel.Get<string>());
+Show();
 controller.Dispose();
-Console.WriteLine(first.IsDisposed);
 
 class M(string value) : NinjectModule
 {
