@@ -49,6 +49,7 @@ namespace Plugin.App.DependencyInjection.Controllers
             if (disposing)
             {
                 // Skipped on the finalizer path, where the module may already have been finalized.
+                Kernel?.Dispose();
                 Module?.Dispose();
             }
         }

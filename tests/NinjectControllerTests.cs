@@ -49,6 +49,7 @@ public class NinjectControllerTests
         controller.SetModule(other);
         controller.Dispose();
         Assert.True(first.IsDisposed);
+        Assert.True(((KernelBase)controller.Kernel).IsDisposed);
         Assert.False(other.IsDisposed);
     }
 
