@@ -21,6 +21,7 @@ namespace Plugin.App.DependencyInjection.Controllers
         /// </summary>
         public void ResetModule()
         {
+            Kernel?.Dispose();
             Kernel = new StandardKernel(Module);
         }
 
@@ -32,6 +33,7 @@ namespace Plugin.App.DependencyInjection.Controllers
         {
             // Module still holds the original, so a later ResetModule rebuilds from it and Dispose
             // releases it, not this one.
+            Kernel?.Dispose();
             Kernel = new StandardKernel(ninjectModule);
         }
 
